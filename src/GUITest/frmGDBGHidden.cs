@@ -60,9 +60,6 @@ namespace GUITest
 		// Add a CellTipText to all cells in the grid
 		private void Model_QueryCellInfo(object sender, GridQueryCellInfoEventArgs e)
 		{
-			GridDataBoundGridModel model = (GridDataBoundGridModel)sender;
-			GridDataBoundGrid grid = (GridDataBoundGrid)model.ActiveGridView;
-
 			if (e.RowIndex > 0 && e.ColIndex > 0)
 			{
 				e.Style.CellTipText = e.Style.Text;

@@ -52,7 +52,6 @@ namespace Syncfusion.Windows.Forms.Grid
 	public class GridDataBoundGridModel
 	{
 		public event GridQueryCellInfoEventHandler QueryCellInfo;
-		public GridDataBoundGrid ActiveGridView;
 
 		internal GridStyle QueryCell(int rowIndex, int colIndex, string text)
 		{
@@ -70,15 +69,10 @@ namespace Syncfusion.Windows.Forms.Grid
 		private ToolTip toolTip = new ToolTip { ShowAlways = true };
 		private string mouseCell;
 
-		public GridDataBoundGrid()
-		{
-			this.Model = new GridDataBoundGridModel { ActiveGridView = this };
-		}
-
 		public new object DataSource;
 		public new string DataMember;
 		public readonly GridBinder Binder = new GridBinder();
-		public readonly GridDataBoundGridModel Model;
+		public readonly GridDataBoundGridModel Model = new GridDataBoundGridModel();
 		public readonly GridStyle TableStyle = new GridStyle();
 		public bool IndentHierarchies, AllowDragSelectedCols, OptimizeInsertRemoveCells, SmartSizeBox, UseListChangedEvent;
 		public GridShowCurrentCellBorder ShowCurrentCellBorderBehavior;
